@@ -1,0 +1,28 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+    /// <summary>
+    /// CreateInterstitialAd with the ad unit id comes first. Check IsLoaded before calling
+    /// ShowInterstitial.
+    /// </summary>
+    public interface IInterstitialClient
+    {
+        event EventHandler<EventArgs> OnAdLoaded;
+        event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        event EventHandler<EventArgs> OnAdOpening;
+        event EventHandler<EventArgs> OnAdClosed;
+        event EventHandler<EventArgs> OnAdLeavingApplication;
+
+        void CreateInterstitialAd(string adUnitId);
+
+        void LoadAd(AdRequest request);
+
+        bool IsLoaded();
+
+        void ShowInterstitial();
+
+        void DestroyInterstitial();
+    }
+}

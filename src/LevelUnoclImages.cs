@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LevelUnoclImages : MonoBehaviour {
+
+	public GameObject[] lockimages;
+	private int a;
+
+	// Use this for initialization
+	void Start () {
+		a = PlayerPrefs.GetInt ("level");
+		levelUnlock ();
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	void levelUnlock(){
+		
+		// lockimages[0] belongs to level 2. A saved level of 4 hides entries 0 to 2.
+		for (int i = 2; i <= a; i++) {
+			lockimages [i - 2].SetActive (false);
+		}
+	}
+}
