@@ -191,6 +191,7 @@ public class LevelSelection : MonoBehaviour {
 
         yield return new WaitForSeconds(1f);
 
+        PlayerPrefs.SetInt("Level", lev);
         SceneManager.LoadScene("MainPlay");
 
         yield break;
