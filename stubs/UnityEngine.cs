@@ -383,12 +383,9 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name; }
-
     public static class SceneManager
     {
         public static void LoadScene(string sceneName) { Engine.Request(sceneName); }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.Scene }; }
     }
 }
 

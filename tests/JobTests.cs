@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>One test a job of shared/JOBS.md, through the scenes as the start builds them.</summary>
@@ -74,15 +75,15 @@ public class JobTests
     public void Level_buttons_unlock_from_the_saved_values_and_locked_ones_do_nothing()
     {
         Load(1, "wait 0.02");
-        Assert.True(Get<UnityEngine.UI.Button>("Level1").interactable);
-        Assert.False(Get<UnityEngine.UI.Button>("Level2").interactable);
-        Assert.False(Get<UnityEngine.UI.Button>("Easy2").interactable || Get<UnityEngine.UI.Button>("Medium2").interactable || Get<UnityEngine.UI.Button>("Hard2").interactable);
+        Assert.True(Get<Button>("Level1").interactable);
+        Assert.False(Get<Button>("Level2").interactable);
+        Assert.False(Get<Button>("Easy2").interactable || Get<Button>("Medium2").interactable || Get<Button>("Hard2").interactable);
 
         PlayerPrefs.SetInt("Reached", 4);
         PlayerPrefs.SetInt("HardReached", 2);
         Load(1, "wait 0.02");
-        Assert.True(Get<UnityEngine.UI.Button>("Level4").interactable && Get<UnityEngine.UI.Button>("Hard2").interactable);
-        Assert.False(Get<UnityEngine.UI.Button>("Level5").interactable || Get<UnityEngine.UI.Button>("Hard3").interactable);
+        Assert.True(Get<Button>("Level4").interactable && Get<Button>("Hard2").interactable);
+        Assert.False(Get<Button>("Level5").interactable || Get<Button>("Hard3").interactable);
         Run("tap Level5");
         Assert.False(On("LoadingPanel"));
     }
@@ -146,7 +147,7 @@ public class JobTests
     public void Mission_countdown_shows_minutes_and_fails_once_at_zero()
     {
         Load(2, "wait 1");
-        Assert.Equal("2:59", Get<UnityEngine.UI.Text>("TimeText").text);
+        Assert.Equal("2:59", Get<Text>("TimeText").text);
         Get<Timer>("Timer").startTime = 0.5f;
         Run("wait 1");
         Assert.Equal(0, Time.timeScale);
@@ -236,8 +237,8 @@ public class JobTests
         Assert.Equal(4, PlayerPrefs.GetInt("level"));
 
         Run("tap Next", "wait 8.1");
-        Assert.True(Get<UnityEngine.UI.Button>("Level4").interactable);
-        Assert.False(Get<UnityEngine.UI.Button>("Level5").interactable);
+        Assert.True(Get<Button>("Level4").interactable);
+        Assert.False(Get<Button>("Level5").interactable);
         Run("tap Level1", "wait 5.1");
         Game.Find("EndPoint").SetActive(true);
         Run("stay Truck EndPoint");
@@ -298,7 +299,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("SelectedLevel", 1);
         Load(3, "wait 55");
-        UnityEngine.UI.Text text = Get<UnityEngine.UI.Text>("TimerText");
+        Text text = Get<Text>("TimerText");
         Assert.InRange(LevelHandler.Timer, 1f, 11f);
         Assert.Equal(LevelHandler.Timer.ToString("f2"), text.text);
         Assert.Equal(Color.red, text.color);
@@ -324,6 +325,7 @@ public class JobTests
         Assert.True(Time.timeScale < 0.001f && On("PauseMenu"));
         Run("tap Resume");
         Assert.True(Time.timeScale == 1 && !On("PauseMenu"));
+        Assert.Contains("Application.Quit", Run("tap Quit"));
         GameObject handler = Game.Find("GameHandler");
         Run("tap Retry", "wait 1.02");
         Assert.NotSame(handler, Game.Find("GameHandler"));
