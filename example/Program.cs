@@ -104,7 +104,8 @@ public static class Game
         return o;
     }
 
-    static GameObject Excavator(string name)
+    /// <summary>An object whose Animator waits for a script to switch it on.</summary>
+    static GameObject Animated(string name)
     {
         GameObject o = Make(name);
         o.AddComponent<Animator>().enabled = false;
@@ -206,7 +207,7 @@ public static class Game
         reverseMachines[0].SetActive(true);
 
         animatoron loadingBay = Body("LoadingBay").AddComponent<animatoron>();
-        loadingBay.Excavator = Excavator("LoadExcavator");
+        loadingBay.Excavator = Animated("LoadExcavator");
         loadingBay.truck = truck;
         loadingBay.box = Make("LoadBox");
         loadingBay.truckbox = truckbox;
@@ -219,7 +220,7 @@ public static class Game
         loadingBay.shifting_machine_Reverce = reverseMachines;
 
         ReverceAnimation unloadingBay = Body("UnloadingBay").AddComponent<ReverceAnimation>();
-        unloadingBay.Excavator = Excavator("UnloadExcavator");
+        unloadingBay.Excavator = Animated("UnloadExcavator");
         unloadingBay.truck = truck;
         unloadingBay.box = Make("UnloadBox", false);
         unloadingBay.truckbox = truckbox;
@@ -233,7 +234,7 @@ public static class Game
         unloadingBay.shifting_machine = machines;
         unloadingBay.shifting_machine_Reverce = reverseMachines;
 
-        Body("GateTrigger").AddComponent<gateAnimator>().gate = Excavator("Gate");
+        Body("GateTrigger").AddComponent<gateAnimator>().gate = Animated("Gate");
         GameObject workingTruck = Body("WorkingTruck");
         workingTruck.AddComponent<Rigidbody>();
         workingTruck.AddComponent<Animator>();
