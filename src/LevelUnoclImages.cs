@@ -20,7 +20,7 @@ public class LevelUnoclImages : MonoBehaviour {
 	void levelUnlock(){
 		
 		// lockimages[0] belongs to level 2. A saved level of 4 hides entries 0 to 2.
-		for (int i = 2; i <= a; i++) {
+		for (int i = 2; i <= a && i - 2 < lockimages.Length; i++) {
 			lockimages [i - 2].SetActive (false);
 		}
 	}

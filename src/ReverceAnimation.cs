@@ -74,15 +74,17 @@ public class ReverceAnimation : MonoBehaviour
         // Level 0 moves on to the free-ride shuffle; any other level shows the end point.
         if (PlayerPrefs.GetInt("Level") == 0)
         {
-            StartCoroutine("FreeRide");
+            // Runs on the truck, which outlives this object, so the shuffle finishes after the
+            // destroy below.
+            truck.GetComponent<PlayerControl>().StartCoroutine(FreeRide());
         }
         else
         {
             endPoint.SetActive(true);
         }
 
-        // Destroying this object stops its coroutines, so FreeRide started above is cut off before
-        // it finishes.
+        // Stops the other runs that OnTriggerStay started, so that only this one starts FreeRide.
+        StopAllCoroutines();
         Destroy(this.gameObject);
     }
 
@@ -101,12 +103,11 @@ public class ReverceAnimation : MonoBehaviour
             shifting_machine_Reverce[i].SetActive(false);
         }
         yield return new WaitForSeconds(2f);
-        // The int form of Random.Range leaves out the top value, so n and r are 0 to 5 and index 6
-        // is never chosen.
-        n = Random.Range(0, 6);
+        // The int form of Random.Range leaves out the top value, so n and r are 0 to 6.
+        n = Random.Range(0, 7);
         shifting_machine[n].SetActive(true);
 
-        r = Random.Range(0, 6);
+        r = Random.Range(0, 7);
         // Up to four tries for an r different from n; if every try matches, no reverse machine is
         // shown.
         if (r != n)
@@ -115,21 +116,21 @@ public class ReverceAnimation : MonoBehaviour
         }
         else
         {
-            r = Random.Range(0, 6);
+            r = Random.Range(0, 7);
             if (r != n)
             {
                 shifting_machine_Reverce[r].SetActive(true);
             }
             else
             {
-                r = Random.Range(0, 6);
+                r = Random.Range(0, 7);
                 if (r != n)
                 {
                     shifting_machine_Reverce[r].SetActive(true);
                 }
                 else
                 {
-                    r = Random.Range(0, 6);
+                    r = Random.Range(0, 7);
                     if (r != n)
                     {
                         shifting_machine_Reverce[r].SetActive(true);

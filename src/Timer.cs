@@ -20,8 +20,8 @@ public class Timer : MonoBehaviour {
 	void Update () {
 		startTime -= Time.deltaTime;
 		// Example: startTime 75.6 shows "1:16". Seconds are rounded and not zero-padded.
-		string minutes = ((int)startTime / 60).ToString ();
-		string seconds = (startTime % 60).ToString ("f0");
+		string minutes = (Mathf.RoundToInt (startTime) / 60).ToString ();
+		string seconds = (Mathf.RoundToInt (startTime) % 60).ToString ();
 
 		timeText.text = minutes + ":" + seconds;
 

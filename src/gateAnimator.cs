@@ -17,6 +17,7 @@ public class gateAnimator : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		if (other.gameObject.CompareTag ("Player")) {
+			StopCoroutine("GameAnimation");
 			StartCoroutine("GameAnimation");
 		}
 	}

@@ -82,12 +82,15 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void StartCoroutine(IEnumerator routine) { Engine.Run(this, routine); }
+        public void StartCoroutine(IEnumerator routine) { Engine.Run(this, routine, null); }
 
         public void StartCoroutine(string methodName)
         {
-            Engine.Run(this, (IEnumerator)GetType().GetMethod(methodName, Engine.Any).Invoke(this, null));
+            Engine.Run(this, (IEnumerator)GetType().GetMethod(methodName, Engine.Any).Invoke(this, null), methodName);
         }
+
+        public void StopCoroutine(string methodName) { Engine.Stop(this, methodName); }
+        public void StopAllCoroutines() { Engine.Stop(this, null); }
     }
 
     /// <summary>The host's side: scenes in build order, frames, and the loaded scene's objects.</summary>
@@ -138,7 +141,7 @@ namespace UnityEngine
             foreach (MonoBehaviour s in scripts)
                 if (s.started && s.enabled && s.gameObject.on) Send(s, "Update", null);
             foreach (Routine r in routines.ToArray())
-                if (r.frame < frame && r.due <= now + 1e-6) Step(r);
+                if (r.frame < frame && r.due <= now + 1e-6 && routines.Contains(r)) Step(r);
             if (pending >= 0) Load(pending);
         }
 
@@ -183,15 +186,22 @@ namespace UnityEngine
         {
             public MonoBehaviour owner;
             public IEnumerator body;
+            public string name;
             public double due;
             public int frame;
         }
 
-        internal static void Run(MonoBehaviour owner, IEnumerator body)
+        internal static void Run(MonoBehaviour owner, IEnumerator body, string name)
         {
-            Routine routine = new Routine { owner = owner, body = body };
+            Routine routine = new Routine { owner = owner, body = body, name = name };
             routines.Add(routine);
             Step(routine);
+        }
+
+        /// <summary>Stops the owner's coroutines started under name, or all of them when name is null.</summary>
+        internal static void Stop(MonoBehaviour owner, string name)
+        {
+            routines.RemoveAll(r => r.owner == owner && (name == null || r.name == name));
         }
 
         static void Step(Routine routine)
@@ -216,6 +226,11 @@ namespace UnityEngine
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    public static class Mathf
+    {
+        public static int RoundToInt(float f) { return (int)Math.Round(f); }
     }
 
     public static class Time

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -186,6 +187,17 @@ public class JobTests
         Assert.Equal(RigidbodyConstraints.None, Get<Rigidbody>("Truck").constraints);
         Assert.True(On("EndPoint"));
         Assert.Null(Game.Find("UnloadingBay"));
+
+        // Free ride (level 0): after the bay goes, every machine is hidden, then one is shown with
+        // a reverse machine of another index, if any.
+        PlayerPrefs.SetInt("Level", 0);
+        Load(2, "wait 0.02", "stay Truck UnloadingBay", "wait 4");
+        Assert.Null(Game.Find("UnloadingBay"));
+        Assert.False(On("EndPoint") || Enumerable.Range(0, 7).Any(i => On("Machine" + i) || On("ReverseMachine" + i)));
+        Run("wait 2");
+        int[] shown = Enumerable.Range(0, 7).Where(i => On("Machine" + i)).ToArray();
+        Assert.Single(shown);
+        Assert.DoesNotContain(shown[0], Enumerable.Range(0, 7).Where(i => On("ReverseMachine" + i)));
     }
 
     [Fact]
