@@ -8,7 +8,7 @@ public class loading : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		StartCoroutine (abc ());
+		StartCoroutine (LoadMenu ());
 		AdsManager.Instance.ShowBannerAtTopLeft ();
 	}
 	
@@ -19,7 +19,7 @@ public class loading : MonoBehaviour {
 	/// <summary>
 	/// Holds the loading screen for 8 s, then loads build index 1.
 	/// </summary>
-	IEnumerator abc(){
+	IEnumerator LoadMenu(){
 		yield return new WaitForSeconds (8f);
 		Application.LoadLevel(1);
 	}
