@@ -4,11 +4,11 @@ using UnityEngine.UI;
 public class LevelUnoclImages : MonoBehaviour {
 
 	public GameObject[] lockimages;
-	private int a;
+	private int level;
 
 	// Use this for initialization
 	void Start () {
-		a = PlayerPrefs.GetInt ("level");
+		level = PlayerPrefs.GetInt ("level");
 		levelUnlock ();
 	}
 
@@ -20,7 +20,7 @@ public class LevelUnoclImages : MonoBehaviour {
 	void levelUnlock(){
 		
 		// lockimages[0] belongs to level 2. A saved level of 4 hides entries 0 to 2.
-		for (int i = 2; i <= a && i - 2 < lockimages.Length; i++) {
+		for (int i = 2; i <= level && i - 2 < lockimages.Length; i++) {
 			lockimages [i - 2].SetActive (false);
 		}
 	}
