@@ -11,10 +11,10 @@ public class LevelHandler : MonoBehaviour {
     /// Static, so its value lasts across scene loads until Start sets it again.
     /// </summary>
     public static float  Timer=0;
-    AudioSource timerunningClip;
+    AudioSource audioSource;
     public AudioClip[] GamePlaySpeek;
     bool IsTimesUp;
-    bool shotTime;
+    bool warningPlayed;
 
     public Text timerText;
     public GameObject levelfailedPanel,LevelComplete,stayTimer;
@@ -36,7 +36,7 @@ public class LevelHandler : MonoBehaviour {
     {
         // The marker is placed 4 units above the destination so it floats above it.
         pos = new Vector3(0, 4, 0);
-        timerunningClip = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
         // Reads 0 when no level was ever saved; no branch matches 0, so no level or car is
         // switched on.
         LevelHandler.SelectedLevel = PlayerPrefs.GetInt("SelectedLevel");
@@ -187,10 +187,10 @@ public class LevelHandler : MonoBehaviour {
             timerText.text = Timer.ToString("f2");
             timerText.color = Color.red;
 
-            if (!shotTime)
+            if (!warningPlayed)
             {
                 StartCoroutine(startAudioClip(GamePlaySpeek[0])); 
-                shotTime = true;
+                warningPlayed = true;
             }
         }
         // Below 1 the level fails; IsTimesUp makes the failure steps run a single time, though the
@@ -220,10 +220,10 @@ public class LevelHandler : MonoBehaviour {
     /// </summary>
     IEnumerator startAudioClip(AudioClip sound)
     {
-        timerunningClip.clip = sound;
-        timerunningClip.enabled = true;
-        yield return new WaitForSeconds(timerunningClip.clip.length);
-        timerunningClip.enabled = false;
+        audioSource.clip = sound;
+        audioSource.enabled = true;
+        yield return new WaitForSeconds(audioSource.clip.length);
+        audioSource.enabled = false;
     }
 
 
