@@ -6,7 +6,7 @@ using System.Collections;
 /// </summary>
 public class animationworking : MonoBehaviour {
 
-    Animator Truck;
+    Animator TruckAnimator;
     public GameObject TruckObject;
 
     // Use this for initialization
@@ -28,8 +28,8 @@ public class animationworking : MonoBehaviour {
     }
     IEnumerator Animation()
     {
-        Truck = this.gameObject.GetComponent<Animator>();
-        Truck.SetBool("Working",true);
+        TruckAnimator = this.gameObject.GetComponent<Animator>();
+        TruckAnimator.SetBool("Working",true);
         // Only Z position is locked while the animation plays; everything is released after 9.03
         // seconds.
         TruckObject.GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionZ;
