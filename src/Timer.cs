@@ -10,10 +10,10 @@ public class Timer : MonoBehaviour {
 
 	public static bool stop;
 
-	private bool adds;
+	private bool showAds;
 	// Use this for initialization
 	void Start () {
-		adds = true;
+		showAds = true;
 	}
 	
 	// Update is called once per frame
@@ -29,15 +29,15 @@ public class Timer : MonoBehaviour {
 			// Update still runs, but deltaTime becomes 0, so the time stops falling.
 			Time.timeScale = 0;
 			levelFail.SetActive (true);
-			 // The adds flag makes the fail ads show only once per fail.
-			 if (adds) {
+			 // The showAds flag makes the fail ads show only once per fail.
+			 if (showAds) {
 				AdsManager.Instance.HideBanner ();
 				AdsManager.Instance.ShowBannerAtTopLeft ();
 					// Show Admob, Unity Ads, HeyZap Ads when user fail the level
 					AdsManager.Instance.FailAd_Heyzapp_Unity_Admob ();
 				
 				}
-				adds = false;
+				showAds = false;
 			}
 		}
 }
