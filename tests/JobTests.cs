@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job of shared/JOBS.md, through the scenes as the start builds them.</summary>
+/// <summary>One test a job of the game, through the scenes as the start builds them.</summary>
 public class JobTests
 {
     static JobTests() { Game.Register(); }
